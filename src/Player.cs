@@ -74,7 +74,8 @@ public class Player : MonoBehaviour
             // and is skipped in the ranking.
             if (activePlayer == GameEngine.Players-1)
             {
-                // The starting minimum is player one's score even when that player lost.
+                // The starting minimum is player one's score even when that player lost, so a
+                // winner is named only when the minimum is under 13.
                 int min = playersScores[0];
                 int minPos = 0;
                 System.Text.StringBuilder resultStr = new System.Text.StringBuilder("");
@@ -94,7 +95,11 @@ public class Player : MonoBehaviour
                         resultStr.Append("Игрок номер " + (i+1) + ": Проигрыш\n");
                     }
                 }
-                resultStr.Append("Победу одержал игрок номер "+(minPos+1)+": " + min + " попыток\nНажмите пробел для продолжения,\nили Esc для выхода в меню.");
+                if (min < 13)
+                {
+                    resultStr.Append("Победу одержал игрок номер "+(minPos+1)+": " + min + " попыток\n");
+                }
+                resultStr.Append("Нажмите пробел для продолжения,\nили Esc для выхода в меню.");
                 statText.text = resultStr.ToString();
 
             }
@@ -134,7 +139,7 @@ public class Player : MonoBehaviour
         // Space restarts only once the last player has finished.
         if (Input.GetKeyUp(KeyCode.Space))
         {
-            if (activePlayer == GameEngine.Players-1)
+            if (activePlayer == GameEngine.Players-1 && state != Enums.STATES.PLAYING)
             {
                 init();
                 activePlayer = 0;
@@ -183,9 +188,10 @@ public class Player : MonoBehaviour
                     }
                     for (int i = n-1; i >= 0; i--)
                     {
-                        // A digit found in the secret is a bull in the same place and a cow
-                        // anywhere else; the digits are distinct, so each counts once.
-                        if (num.Contains(IFNumber.text[i].ToString()))
+                        // A secret digit found in the guess is a bull in the same place and a cow
+                        // anywhere else; the secret's digits are distinct, so each counts once
+                        // even when the guess repeats it.
+                        if (IFNumber.text.Contains(num[i].ToString()))
                         {
                             if (num[i] == IFNumber.text[i])
                             {

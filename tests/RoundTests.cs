@@ -14,14 +14,17 @@ public class RoundTests : HostTest
     }
 
     [Fact]
-    public void RoundIsWonAfterAWrongGuessScoredInBullsAndCows()
+    public void RoundIsWonAfterWrongGuessesScoredInBullsAndCows()
     {
         Enter("BStart");
         string secret = Secret();
         Enter(Swapped(secret), "checkButton");
         Assert.Equal(Swapped(secret) + "-Число\n2-Коров\n2-Быков\n", Shown("statText"));
+        string repeated = new string(secret[0], secret.Length);
+        Enter(repeated, "checkButton");
+        Assert.EndsWith(repeated + "-Число\n0-Коров\n1-Быков\n", Shown("statText"));
         Enter(secret, "checkButton");
-        Assert.StartsWith("Игрок номер 1 : 2 попыток\nПобеду одержал игрок номер 1: 2 попыток\n", Shown("statText"));
+        Assert.StartsWith("Игрок номер 1 : 3 попыток\nПобеду одержал игрок номер 1: 3 попыток\n", Shown("statText"));
     }
 
     [Fact]
@@ -43,7 +46,7 @@ public class RoundTests : HostTest
     }
 
     [Fact]
-    public void ThirteenthTryLosesButPracticeClearsItsHistoryAndGoesOn()
+    public void ThirteenthTryLosesWithNoWinnerButPracticeClearsItsHistoryAndGoesOn()
     {
         Enter("BStart");
         string wrong = Swapped(Secret());
@@ -51,7 +54,7 @@ public class RoundTests : HostTest
         {
             Enter(wrong, "checkButton");
         }
-        Assert.StartsWith("Игрок номер 1: Проигрыш\n", Shown("statText"));
+        Assert.StartsWith("Игрок номер 1: Проигрыш\nНажмите пробел", Shown("statText"));
 
         Enter("Escape", "BOptions", "BLDifficulty", "BAccept", "BStart");
         wrong = Swapped(Secret());
@@ -64,14 +67,14 @@ public class RoundTests : HostTest
     }
 
     [Fact]
-    public void TwoPlayersTakeTurnsAreRankedAndSpacePlaysAgainUntilEscape()
+    public void TwoPlayersTakeTurnsAreRankedAndSpacePlaysAgainOnlyAfterTheRankingUntilEscape()
     {
         GameEngine.Players = 2;
         Enter("BStart");
         string secret = Secret();
         Enter(Swapped(secret), "checkButton", secret, "checkButton");
         Assert.Equal("Игрок номер 1: Победа\n Количество попыток: 2\n", Shown("statText"));
-        Enter(Secret(), "checkButton");
+        Enter("Space", Secret(), "checkButton");
         Assert.StartsWith("Игрок номер 1 : 2 попыток\nИгрок номер 2 : 1 попыток\nПобеду одержал игрок номер 2: 1 попыток\n",
             Shown("statText"));
 
