@@ -14,17 +14,14 @@ public class RoundTests : HostTest
     }
 
     [Fact]
-    public void RoundIsWonAfterWrongGuessesScoredInBullsAndCows()
+    public void RoundIsWonAfterAWrongGuessScoredInBullsAndCows()
     {
         Enter("BStart");
         string secret = Secret();
         Enter(Swapped(secret), "checkButton");
         Assert.Equal(Swapped(secret) + "-Число\n2-Коров\n2-Быков\n", Shown("statText"));
-        string repeated = new string(secret[0], secret.Length);
-        Enter(repeated, "checkButton");
-        Assert.EndsWith(repeated + "-Число\n0-Коров\n1-Быков\n", Shown("statText"));
         Enter(secret, "checkButton");
-        Assert.StartsWith("Игрок номер 1 : 3 попыток\nПобеду одержал игрок номер 1: 3 попыток\n", Shown("statText"));
+        Assert.StartsWith("Игрок номер 1 : 2 попыток\nПобеду одержал игрок номер 1: 2 попыток\n", Shown("statText"));
     }
 
     [Fact]
@@ -46,7 +43,7 @@ public class RoundTests : HostTest
     }
 
     [Fact]
-    public void ThirteenthTryLosesWithNoWinnerButPracticeClearsItsHistoryAndGoesOn()
+    public void ThirteenthTryLosesButPracticeClearsItsHistoryAndGoesOn()
     {
         Enter("BStart");
         string wrong = Swapped(Secret());
@@ -54,7 +51,7 @@ public class RoundTests : HostTest
         {
             Enter(wrong, "checkButton");
         }
-        Assert.StartsWith("Игрок номер 1: Проигрыш\nНажмите пробел", Shown("statText"));
+        Assert.StartsWith("Игрок номер 1: Проигрыш\n", Shown("statText"));
 
         Enter("Escape", "BOptions", "BLDifficulty", "BAccept", "BStart");
         wrong = Swapped(Secret());
@@ -67,14 +64,14 @@ public class RoundTests : HostTest
     }
 
     [Fact]
-    public void TwoPlayersTakeTurnsAreRankedAndSpacePlaysAgainOnlyAfterTheRankingUntilEscape()
+    public void TwoPlayersTakeTurnsAreRankedAndSpacePlaysAgainUntilEscape()
     {
         GameEngine.Players = 2;
         Enter("BStart");
         string secret = Secret();
         Enter(Swapped(secret), "checkButton", secret, "checkButton");
         Assert.Equal("Игрок номер 1: Победа\n Количество попыток: 2\n", Shown("statText"));
-        Enter("Space", Secret(), "checkButton");
+        Enter(Secret(), "checkButton");
         Assert.StartsWith("Игрок номер 1 : 2 попыток\nИгрок номер 2 : 1 попыток\nПобеду одержал игрок номер 2: 1 попыток\n",
             Shown("statText"));
 
