@@ -11,7 +11,7 @@ using UnityEngine.UI;
 public class Player : MonoBehaviour
 {
     private static Enums.DIFFICULTIES difficulty;
-    private static int oxen = 0;
+    private static int bulls = 0;
     private static int cows = 0;
     private static int number;
 
@@ -168,12 +168,12 @@ public class Player : MonoBehaviour
         {
             try
             {
-                oxen = 0;
+                bulls = 0;
                 cows = 0;
                 // A non-numeric entry throws here and shows the error text; tries are not counted.
                 if (int.Parse(IFNumber.text) == number)
                 {
-                    oxen = (IFNumber.text).Length;
+                    bulls = (IFNumber.text).Length;
                     state = Enums.STATES.WIN;
                 }
                 else
@@ -195,7 +195,7 @@ public class Player : MonoBehaviour
                         {
                             if (num[i] == IFNumber.text[i])
                             {
-                                oxen++;
+                                bulls++;
                             }
                             else cows++;
                         }
@@ -218,7 +218,7 @@ public class Player : MonoBehaviour
                         statText.text = "";
                     }
                 }
-                statText.text += (IFNumber.text) + "-Число\n" + cows + "-Коров\n" + oxen + "-Быков\n";
+                statText.text += (IFNumber.text) + "-Число\n" + cows + "-Коров\n" + bulls + "-Быков\n";
                 IFNumber.text = "";
             }
             catch (System.Exception)
