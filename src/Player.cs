@@ -37,7 +37,7 @@ public class Player : MonoBehaviour
         activePlayer = 0;
         
         // One score per player, indexed by turn order from 0.
-        playersScores = new int[(GameEngine.Players)];
+        playersScores = new int[GameEngine.Players];
         
         checkButton.onClick.AddListener(CheckButtonClick);
         // Start calls init first, so the length prompt it writes uses the length from before this
@@ -173,13 +173,13 @@ public class Player : MonoBehaviour
                 // A non-numeric entry throws here and shows the error text; tries are not counted.
                 if (int.Parse(IFNumber.text) == number)
                 {
-                    bulls = (IFNumber.text).Length;
+                    bulls = IFNumber.text.Length;
                     state = Enums.STATES.WIN;
                 }
                 else
                 {
                     string num = number.ToString();
-                    int n = (IFNumber.text).Length;
+                    int n = IFNumber.text.Length;
                     // Short input is rejected, because indexing the secret by input position
                     // assumes equal length.
                     if (n < numOfNumbers)
@@ -218,7 +218,7 @@ public class Player : MonoBehaviour
                         statText.text = "";
                     }
                 }
-                statText.text += (IFNumber.text) + "-Число\n" + cows + "-Коров\n" + bulls + "-Быков\n";
+                statText.text += IFNumber.text + "-Число\n" + cows + "-Коров\n" + bulls + "-Быков\n";
                 IFNumber.text = "";
             }
             catch (System.Exception)
@@ -227,7 +227,7 @@ public class Player : MonoBehaviour
             }
         }
 
-        if (!(statText.enabled))
+        if (!statText.enabled)
         {
             statText.enabled = true;
         }
